@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TelneRio.BaseClasses;
+
+namespace TelneRio.AntColony
+{
+    public class AntColony : IRoteirizacao
+    {
+        public double alfa { get; set; }
+        public double beta { get; set; }
+        public double evaporacao { get; set; }
+        public uint geracoes { get; set; }
+
+        public AntColony(double alfa, double beta, double evaporacao, uint geracoes)
+        {
+            this.alfa = alfa;
+            this.beta = beta;
+            this.evaporacao = evaporacao;
+            this.geracoes = geracoes;
+        }
+
+        public IEnumerable<LinkedList<ICliente>> Processar(IEnumerable<IEnumerable<ICliente>> destinos, Point deposito, int quantidadeVeiculos, float capacidadeVeiculo)
+        {
+            foreach (var cluster in destinos)
+                yield return YieldingProcess(deposito, cluster);
+        }
+
+        private LinkedList<ICliente> YieldingProcess(Point deposito, IEnumerable<ICliente> cluster)
+        {
+            LinkedList<ICliente> melhorPercurso = null;
+            Random r = new Random();
+            var feromonio = new TriangleMatrix<int, double>();
+            // Only Cliente clusters are processed; any other type returns null.
+            if (cluster.First() is Cliente)
+            {
+                for (int k = 0; k < geracoes; k++)
+                {
+                    var _cluster = new List<Cliente>(cluster.Cast<Cliente>());
+                    // The depot joins the cluster as a zero-demand customer with Id 1, so it gets
+                    // pheromone and distance like any other stop.
+                    Cliente deposito_cliente = new Cliente { Coordenada = deposito, Demanda = 0, Id = 1 };
+                    _cluster.Add(deposito_cliente);
+
+                    var listaDeAtratividades = new List<LinkedList<ICliente>>();
+
+                    // One ant starts from each stop, the depot included.
+                    foreach (var cliente in _cluster)
+                    {
+                        var subLista = new LinkedList<ICliente>();
+                        subLista.AddFirst(cliente);
+                        listaDeAtratividades.Add(subLista);
+                    }
+
+                    // Pheromone is reset to 0.1 on every edge at the start of each generation, so
+                    // only the deposit made in that generation affects the next selection step.
+                    foreach (var cl in _cluster)
+                        foreach (var cl2 in _cluster)
+                            if (cl != cl2)
+                                feromonio[cl.Id, cl2.Id] = 0.1;
+
+                    foreach (var formiga in listaDeAtratividades)
+                    {
+                        var clustet_n_visitado = _cluster.Where(n => !formiga.Contains(n)).ToList();
+                        while (clustet_n_visitado.Count() > 0)
+                        {
+                            var i = formiga.Last.Value as Cliente;
+
+                            var numeradorP = from j in clustet_n_visitado
+                                             select new { j, nP = Math.Pow(feromonio[i.Id, j.Id], alfa) * Math.Pow(1 / (i.Coordenada % j.Coordenada), beta) };
+                            var P = from n in numeradorP
+                                    select new { n.j, P = n.nP / numeradorP.Sum(s => s.nP) };
+
+                            var r1 = r.NextDouble();
+
+                            // Roulette selection: the first candidate whose cumulative probability
+                            // (summed from the most probable down to its own) exceeds r1 is taken,
+                            // so likelier customers win more often. With 0.5, 0.3 and 0.2 and r1 =
+                            // 0.6, the cumulative sums are 0.5, 0.8 and 1.0, so the 0.3 customer
+                            // is chosen.
+                            var v = from p in P
+                                    where r1 < P.OrderByDescending(p1 => p1.P).Where(p1 => p1.P >= p.P).Sum(p1 => p1.P)
+                                    select p.j;
+
+                            var first = v.First();
+
+                            formiga.AddLast(first);
+                            clustet_n_visitado.Remove(first);
+                        }
+                        // Fechando a rota
+                        formiga.AddLast(formiga.First.Value);
+                    }
+
+                    // Deposit is inversely proportional to cost: a route costing 50 adds 2 to each
+                    // of its edges.
+                    var somaPercusos = from formiga in listaDeAtratividades
+                                       select new { Formiga = formiga, Lk = 100 / formiga.CustoTotal() };
+
+                    foreach (var cl in _cluster)
+                        foreach (var cl2 in _cluster)
+                            if (cl.Id > cl2.Id)
+                                feromonio[cl.Id, cl2.Id] = feromonio[cl.Id, cl2.Id] * evaporacao;
+
+                    foreach (var formiga in somaPercusos)
+                    {
+                        // The last node wraps to the first via First, so the closing edge is
+                        // reinforced too.
+                        foreach (Cliente item in formiga.Formiga)
+                            feromonio[item.Id, ((Cliente)(formiga.Formiga.Find(item).Next ?? formiga.Formiga.First).Value).Id] += formiga.Lk;
+                    }
+
+                    // A generation keeps the previous best unless its cheapest ant is strictly
+                    // cheaper.
+                    if (melhorPercurso != null && !(melhorPercurso.CustoTotal() > listaDeAtratividades.OrderBy(s => s.CustoTotal()).First().CustoTotal()))
+                        continue;
+
+                    var melhor = listaDeAtratividades.OrderBy(s => s.CustoTotal()).First();
+
+                    // A best route that starts and ends at a zero-demand stop is returned as it
+                    // stands, ending the generations early.
+                    if (melhor.First() == melhor.Last() && melhor.First().Demanda == 0)
+                        return melhor;
+
+                    // Drops the closing stop so the cycle can be rotated to begin at the depot and
+                    // then closed again. Given 2,1,3,2, this yields 1,3,2,1.
+                    melhor.RemoveLast();
+                    var index = melhor.ToList().IndexOf(deposito_cliente);
+                    var des = melhor.Count - index;
+
+                    var a = melhor.Skip(index).Take(des).ToArray();
+
+                    var c = melhor.Take(index).ToArray();
+                    melhor = new LinkedList<ICliente>(a.Concat(c));
+                    melhor.AddLast(deposito_cliente);
+                    melhorPercurso = melhor;
+                }
+            }
+            return melhorPercurso;
+        }
+    }
+}
