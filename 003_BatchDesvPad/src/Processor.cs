@@ -259,7 +259,7 @@ namespace BatchDesvPad {
                                             .Processar(
                                                        instancia.Value.Destinos,
                                                        instancia.Value.QuantidadeVeiculos,
-                                                       instancia.Value.CapacidadeVeiculo);
+                                                       instancia.Value.CapacidadeVeiculo).ToList();
                                     ts1.Stop();
 
                                     ts4.Start();
@@ -282,7 +282,7 @@ namespace BatchDesvPad {
                                                                                                               instancia.Value
                                                                                                                        .QuantidadeVeiculos,
                                                                                                               instancia.Value
-                                                                                                                       .CapacidadeVeiculo);
+                                                                                                                       .CapacidadeVeiculo).ToList();
                                     ts3.Stop();
 
                                     ts5.Start();
@@ -294,7 +294,7 @@ namespace BatchDesvPad {
                                                                                                        instancia.Value
                                                                                                                 .QuantidadeVeiculos,
                                                                                                        instancia.Value
-                                                                                                                .CapacidadeVeiculo);
+                                                                                                                .CapacidadeVeiculo).ToList();
                                     ts5.Stop();
                                 } catch (Exception exc) {
                                     // Thread aborts are rethrown so the outer handler can end the
@@ -428,7 +428,7 @@ namespace BatchDesvPad {
             return new Dictionary<byte, IClusterizacao> {
                                                             {
                                                                 (byte)Flow.Clusterizacao.GilletJohnson,
-                                                                (IClusterizacao)new TelneRio.GilletJohnson.GilletJohnson()
+                                                                (IClusterizacao)new TelneRio.TeitzComGillet.GilletJohnson()
                                                                 }
                                                         };
         }
