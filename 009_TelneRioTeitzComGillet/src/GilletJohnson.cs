@@ -5,8 +5,13 @@ namespace TelneRio.TeitzComGillet
     using System.Collections.Generic;
     using System.Linq;
 
-    internal class GilletJohnson
+    public class GilletJohnson : IClusterizacao
     {
+        public IEnumerable<IEnumerable<ICliente>> Processar(IEnumerable<Point> medianas, IEnumerable<ICliente> destinos, Point deposito, float capacidadeVeiculo)
+        {
+            return Clusterizacao(medianas, destinos, deposito, capacidadeVeiculo);
+        }
+
         internal static IEnumerable<IEnumerable<ICliente>> Clusterizacao(IEnumerable<Point> medianas, IEnumerable<ICliente> destinos, Point deposito, Single capacidadeVeiculo)
         {
             var mMedianas = medianas.Select(s => new mMediana(s, capacidadeVeiculo)).ToList();
