@@ -35,7 +35,8 @@ namespace TelneRio.DataAccessLayer
                 using (OleDbDataReader dr = xlComm.ExecuteReader())
                 {
                     var c = new List<ICliente>(); Destinos = c;
-                    var id = 0;
+                    // Ids start at 2, since the routing code gives the depot Id 1.
+                    var id = 2;
                     while (dr.Read())
                     {
                         // Only rows whose seventh column is numeric become customers. Header,
