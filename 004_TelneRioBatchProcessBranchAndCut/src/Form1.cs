@@ -127,7 +127,7 @@ namespace TelneRio.BatchProcessBranchAndCut
             Vmp.Vmp vmp = new Vmp.Vmp();
             Ime.Ime ime = new Ime.Ime();
 
-            AntColony.AntColony ac = new AntColony.AntColony(statInfluence: 1.3, distInfluence: 1, evapRate: 0.5, iterations: 10);
+            AntColony.AntColony ac = new AntColony.AntColony(alfa: 1.3, beta: 1, evaporacao: 0.5, geracoes: 10);
             _2Opt._2Opt __2opt = new _2Opt._2Opt();
 
             var iteracao = 0;
