@@ -118,7 +118,7 @@ namespace TelneRio.Tests
                 var valores = new[] { "GLP", "Curitiba", "2", "20", "-49.3", "-25.4" };
                 for (var i = 0; i < campos.Count; i++)
                     campos[i].Text = valores[i];
-                ((Form)dialogo).AcceptButton.PerformClick();
+                dialogo.AcceptButton.PerformClick();
             });
 
             Click("abrirInstânciaEmExcelParaGLPToolStripMenuItem_Click");
