@@ -38,9 +38,9 @@ namespace TelneRio.Tests
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        void Click(string handler, object args = null)
+        void Click(string handler, object args = null, Form1 janela = null)
         {
-            typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { null, args ?? EventArgs.Empty });
+            typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(janela ?? form, new[] { null, args ?? EventArgs.Empty });
         }
 
         static void Until(Func<bool> done)
@@ -172,7 +172,7 @@ namespace TelneRio.Tests
             var outro = new Form1();
             outro.Show();
             AnswerFileDialog(arquivo);
-            typeof(Form1).GetMethod("abrirResultadosToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(outro, new object[] { null, EventArgs.Empty });
+            Click("abrirResultadosToolStripMenuItem_Click", janela: outro);
 
             Assert.Equal(form.resultados.Keys, outro.resultados.Keys);
             Assert.Equal(form.resultados.Values.Select(r => r.Custo), outro.resultados.Values.Select(r => r.Custo));

@@ -180,7 +180,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         if (points.Length > 1)
                             g.DrawLines(pen, points);
                         else if (points.Length == 1)
-                            g.FillEllipse(pen.Brush, points[0].X - 2, points[0].Y - 2, 4, 4);
+                            g.DrawEllipse(pen, points[0].X - 2, points[0].Y - 2, 4, 4);
                     }
                 }
                 g.ResetClip();

@@ -26,6 +26,7 @@ namespace System.Data.OleDb
         private string dataSource;
         private bool excel;
         private bool header;
+        private Dictionary<string, List<object[]>> sheets;
 
         public OleDbConnection()
         {
@@ -79,9 +80,14 @@ namespace System.Data.OleDb
             return new OleDbDataReader(excel ? ReadWorkbook()[name.TrimEnd('$')] : ReadText(name));
         }
 
+        /// <summary>
+        /// Read once per connection: the sheet names and then a sheet's rows come from it.
+        /// </summary>
         private Dictionary<string, List<object[]>> ReadWorkbook()
         {
-            var sheets = new Dictionary<string, List<object[]>>();
+            if (sheets != null)
+                return sheets;
+            sheets = new Dictionary<string, List<object[]>>();
             using (var stream = File.Open(dataSource, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (var reader = ExcelReaderFactory.CreateReader(stream))
             {
@@ -103,9 +109,10 @@ namespace System.Data.OleDb
         /// </summary>
         private List<object[]> ReadText(string fileName)
         {
+            var delimiter = Delimiter(fileName);
             var cells = File.ReadAllLines(Path.Combine(dataSource, fileName), Encoding.Default)
                 .Where(line => line.Length > 0)
-                .Select(line => line.Split(Delimiter(fileName)))
+                .Select(line => line.Split(delimiter))
                 .ToList();
             if (header && cells.Count > 0)
                 cells.RemoveAt(0);
