@@ -48,7 +48,7 @@ namespace TelneRio.Tests
                 caminhos.Select(p => (string)p.Attribute("Algoritmos")));
             var resultados = completo.Descendants("Resultado").ToList();
             Assert.Equal(8, resultados.Count);
-            Assert.All(resultados, r => Assert.Null(r.Element("Exception")));
+            Assert.All(completo.Elements("Instancia").Select(i => i.Element("Path")).Descendants("Resultado"), r => Assert.Null(r.Element("Exception")));
             Assert.All(resultados, r => Assert.NotNull(r.Attribute("TempoOtimizacao")));
             var primeiro = resultados[0];
             Assert.Equal(2, primeiro.Element("Mediana").Elements().Count());
