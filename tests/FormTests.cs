@@ -194,6 +194,7 @@ namespace TelneRio.Tests
             Assert.Equal(form.resultados[new IdInstancia("A", "A-n7-k2")].Refino.Length, All(mapa).OfType<Chart>().Single().Series.Count);
             var tabela = All(Application.OpenForms.OfType<VizualizarResultadosTabela>().Single()).OfType<DataGridView>().Single();
             Assert.Equal(form.resultados.Values.Sum(r => r.Refino.Length), tabela.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            Assert.Equal(((double)tabela.Rows[0].Cells["Custo"].Value).ToString("F"), tabela.Rows[0].Cells["Custo"].FormattedValue);
         }
 
         [Fact]

@@ -13,6 +13,8 @@ namespace TelneRio.BatchProcessBranchAndCut.VisualizadorTabela
         public VizualizarResultadosTabela(Resultados[] resultados)
         {
             InitializeComponent();
+            // The grid makes its columns again when it is shown, so the format is set each time.
+            dgvRotas.DataBindingComplete += (s, e) => dgvRotas.Columns["Custo"].DefaultCellStyle.Format = "F";
 
             dgvRotas.DataSource = resultados
                 .OrderBy(r => r.Id.Classe)
@@ -27,7 +29,6 @@ namespace TelneRio.BatchProcessBranchAndCut.VisualizadorTabela
                     Custo = rota.CustoTotal()
                 }))
                 .ToList();
-            dgvRotas.Columns["Custo"].DefaultCellStyle.Format = "F";
         }
     }
 }
