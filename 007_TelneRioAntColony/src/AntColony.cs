@@ -52,11 +52,11 @@ namespace TelneRio.AntColony
                         listaDeAtratividades.Add(subLista);
                     }
 
-                    // Pheromone is reset to 0.1 on every edge at the start of each generation, so
-                    // only the deposit made in that generation affects the next selection step.
+                    // Pheromone starts at 0.1 on every edge in the first generation; later ones
+                    // select with what the earlier generations deposited and left after evaporation.
                     foreach (var cl in _cluster)
                         foreach (var cl2 in _cluster)
-                            if (cl != cl2)
+                            if (k == 0 && cl != cl2)
                                 feromonio[cl.Id, cl2.Id] = 0.1;
 
                     foreach (var formiga in listaDeAtratividades)
@@ -73,13 +73,13 @@ namespace TelneRio.AntColony
 
                             var r1 = r.NextDouble();
 
-                            // Roulette selection: the first candidate whose cumulative probability
-                            // (summed from the most probable down to its own) exceeds r1 is taken,
-                            // so likelier customers win more often. With 0.5, 0.3 and 0.2 and r1 =
-                            // 0.6, the cumulative sums are 0.5, 0.8 and 1.0, so the 0.3 customer
-                            // is chosen.
-                            var v = from p in P
-                                    where r1 < P.OrderByDescending(p1 => p1.P).Where(p1 => p1.P >= p.P).Sum(p1 => p1.P)
+                            // Roulette selection: going from the most probable down, the first
+                            // candidate whose cumulative probability (the sum up to and including its
+                            // own, in that order) exceeds r1 is taken, so likelier customers win more
+                            // often. With 0.5, 0.3 and 0.2 and r1 = 0.6, the cumulative sums are 0.5,
+                            // 0.8 and 1.0, so the 0.3 customer is chosen.
+                            var v = from p in P.OrderByDescending(p1 => p1.P)
+                                    where r1 < P.OrderByDescending(p1 => p1.P).TakeWhile(p1 => !p1.Equals(p)).Sum(p1 => p1.P) + p.P
                                     select p.j;
 
                             var first = v.First();
@@ -103,9 +103,9 @@ namespace TelneRio.AntColony
 
                     foreach (var formiga in somaPercusos)
                     {
-                        // The last node wraps to the first via First, so the closing edge is
-                        // reinforced too.
-                        foreach (Cliente item in formiga.Formiga)
+                        // The closing stop repeats the first and is left out, so each edge, the
+                        // closing one included, is reinforced once.
+                        foreach (Cliente item in formiga.Formiga.Take(formiga.Formiga.Count - 1))
                             feromonio[item.Id, ((Cliente)(formiga.Formiga.Find(item).Next ?? formiga.Formiga.First).Value).Id] += formiga.Lk;
                     }
 
@@ -116,9 +116,9 @@ namespace TelneRio.AntColony
 
                     var melhor = listaDeAtratividades.OrderBy(s => s.CustoTotal()).First();
 
-                    // A best route that starts and ends at a zero-demand stop is returned as it
-                    // stands, ending the generations early.
-                    if (melhor.First() == melhor.Last() && melhor.First().Demanda == 0)
+                    // A best route that starts and ends at the depot is returned as it stands,
+                    // ending the generations early.
+                    if (melhor.First() == melhor.Last() && melhor.First() == deposito_cliente)
                         return melhor;
 
                     // Drops the closing stop so the cycle can be rotated to begin at the depot and
