@@ -20,7 +20,7 @@ namespace TelneRio.Ime
         private LinkedList<ICliente> ImeSelect(IEnumerable<ICliente> cluster, Point deposito)
         {
             var clientesRestantes = new List<ICliente>(cluster);
-            // The depot joins the stops with Demanda 0, and later steps find it only by that
+            // The depot joins the stops with Id 1, and later steps find it only by that
             // value.
             clientesRestantes.Add(new Cliente { Coordenada = deposito, Demanda = 0, Id = 1 });
 
@@ -58,7 +58,7 @@ namespace TelneRio.Ime
                 // Only the closest pair remains, so the route starts at the depot.
                 if (continuacaoMaisEconomica == null)
                 {
-                    var clienteInicial = clientesRestantes.Where(c => c.Demanda == 0).First();
+                    var clienteInicial = clientesRestantes.Where(c => ((Cliente)c).Id == 1).First();
                     clientesRestantes.Remove(clienteInicial);
                     return clusterVmp(clientesRestantes, clienteInicial);
                 }
@@ -82,12 +82,12 @@ namespace TelneRio.Ime
 
             while (clientesRestantes.Count > 0)
             {
-                // Stops at distance 0 from the last node are never chosen; if only such stops
-                // remain, First throws and ImeSelect returns an empty route.
+                // The nearest remaining stop other than the last node itself comes next, even one
+                // at distance 0 from it.
                 var c = clientesRestantes
                         .AsParallel()
                         .OrderBy(c1 => c1.Coordenada % demaisTrechos.Last.Value.Coordenada)
-                        .Where(c1 => c1.Coordenada % demaisTrechos.Last.Value.Coordenada != 0)
+                        .Where(c1 => c1 != demaisTrechos.Last.Value)
                         .First();
                 demaisTrechos.AddLast(c);
                 clientesRestantes.Remove(c);
@@ -109,10 +109,10 @@ namespace TelneRio.Ime
 
         private void trazDepositoProInicioDaLista(LinkedList<ICliente> demaisTrechos)
         {
-            // Moves the last node to the front until a node with Demanda 0 leads, keeping the
+            // Moves the last node to the front until the depot (Id 1) leads, keeping the
             // cyclic order: A,B,D,C becomes C,A,B,D, then D,C,A,B when D is the depot. With no
             // such node this loop never ends.
-            while (demaisTrechos.First.Value.Demanda != 0)
+            while (((Cliente)demaisTrechos.First.Value).Id != 1)
             {
                 var temp = demaisTrechos.Last;
                 demaisTrechos.Remove(temp);
