@@ -27,7 +27,7 @@ namespace TelneRio.BaseClasses
         public bool Equals(Cliente other)
         {
             return Id == other.Id
-                   && Coordenada == other.Coordenada && Demanda == other.Demanda;
+                   && Coordenada.Equals(other.Coordenada) && Demanda == other.Demanda;
         }
     }
 }

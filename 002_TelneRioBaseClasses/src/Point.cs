@@ -41,7 +41,7 @@ namespace TelneRio.BaseClasses
         public int CompareTo(Point other)
         {
             var angOther = (other % new Point { X = 0, Y = 0 }) * 100;
-            var angThis = this % new Point { X = 0, Y = 0 };
+            var angThis = (this % new Point { X = 0, Y = 0 }) * 100;
 
             return Convert.ToInt32(angOther - angThis);
         }
