@@ -71,6 +71,29 @@ namespace TelneRio.Tests
         }
 
         [Fact]
+        public void Ime_RoutesStopsThatShareAPlaceWithEachOtherOrWithTheDepot()
+        {
+            var grupos = new[] { new ICliente[] { C(2, 10, 10, 5), C(3, 10, 10, 4) }, new ICliente[] { C(4, 50, 50, 6) } };
+
+            var rotas = new Ime.Ime().Processar(grupos, Deposito, 2, 27).ToList();
+
+            Assert.Equal(new[] { 1, 1, 2, 3 }, rotas[0].Cast<Cliente>().Select(c => c.Id).OrderBy(i => i));
+            Assert.Equal(new[] { 1, 4, 1 }, rotas[1].Cast<Cliente>().Select(c => c.Id));
+        }
+
+        [Fact]
+        public void AntColony_PrefersTheLikeliestStopWhereverItIsListed()
+        {
+            // Stops on a line east of the depot, listed farthest first; with beta 20 the nearest
+            // stop is a million times likelier than the next, so the ants sweep out and back.
+            var grupo = new[] { 10, 1, 9, 2, 8, 3, 7, 4, 6, 5 }.Select(x => (ICliente)C(x + 1, 50 + x * 4, 50, 1)).ToList();
+
+            var rota = new AntColony.AntColony(1, 20, 0.5, 1).Processar(new[] { grupo }, Deposito, 1, 27).Single();
+
+            Assert.Equal(80, rota.CustoTotal(), 9);
+        }
+
+        [Fact]
         public void _2Opt_UncrossesARouteAndNeverRaisesItsCost()
         {
             var deposito = C(1, 0, 0, 0);
@@ -124,6 +147,18 @@ namespace TelneRio.Tests
             Assert.Equal(9, new LinkedList<ICliente>(rota).CustoTotal());
             Assert.Equal(0, rota.Take(1).CustoTotal());
             Assert.Equal(18, new[] { rota, rota }.CustoTotal());
+        }
+
+        [Fact]
+        public void PointAndCliente_CompareByValue()
+        {
+            var ponto = new Point { X = 3, Y = 4 };
+
+            Assert.Equal(0, ponto.CompareTo(new Point { X = 3, Y = 4 }));
+            Assert.Equal(0, ponto.CompareTo(new Point { X = 4, Y = 3 }));
+            Assert.True(ponto.CompareTo(new Point { X = 6, Y = 8 }) > 0);
+            Assert.True(C(2, 3, 4, 1).Equals(C(2, 3, 4, 1)));
+            Assert.False(C(2, 3, 4, 1).Equals(C(2, 4, 3, 1)));
         }
 
         [Fact]
