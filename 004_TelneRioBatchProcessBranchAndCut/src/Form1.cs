@@ -320,15 +320,15 @@ namespace TelneRio.BatchProcessBranchAndCut
         private void dgvInstancias_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
             // Any row change aborts the current worker. A new one starts on the new row only while
-            // running.
+            // running; the row comes from e, since the selection may not have moved yet.
             if (RodaInstancia.ThreadState == System.Threading.ThreadState.Running || RodaInstancia.ThreadState == System.Threading.ThreadState.WaitSleepJoin)
                 RodaInstancia.Abort();
 
             RodaInstancia = new Thread(RotinaInstancia);
 
             if (dgvInstancias.SelectedRows.Count > 0 && bIniciarParar.Text == "Pa&rar")
-                RodaInstancia.Start(new IdInstancia(dgvInstancias.SelectedRows[0].Cells[0].Value.ToString(),
-                        dgvInstancias.SelectedRows[0].Cells[1].Value.ToString()));
+                RodaInstancia.Start(new IdInstancia(dgvInstancias.Rows[e.RowIndex].Cells[0].Value.ToString(),
+                        dgvInstancias.Rows[e.RowIndex].Cells[1].Value.ToString()));
         }
 
         private void salvarResultadosToolStripMenuItem_Click(object sender, EventArgs e)
