@@ -52,9 +52,9 @@ namespace TelneRio._2Opt
                     {
                         ekleme = new LinkedList<ICliente>(tmpLinkedList);
                         // After an improvement, the scan restarts from the shortest segment at the
-                        // start of the new route.
+                        // start of the new route; the loop's ++k brings k to 1.
                         i = 2;
-                        k = 1;
+                        k = 0;
                     }
                 }
             }
