@@ -323,12 +323,13 @@ namespace BatchDesvPad {
                                     // Recording the index of the best iteration resets the
                                     // no-improvement count that BksStop is compared against.
                                     melhorIteracao = i;
-                                    // Each handler is read straight from the field, so the events
-                                    // fire on the worker thread.
-                                    if (foundNewBks != null) foundNewBks();
+                                    // Each handler is read once from its field, so one removed in
+                                    // between is not invoked as null; the events fire on the
+                                    // worker thread.
+                                    foundNewBks?.Invoke();
                                 }
 
-                                if (completedIteraction != null) completedIteraction();
+                                completedIteraction?.Invoke();
 
                                 i++;
                             }
@@ -357,7 +358,7 @@ namespace BatchDesvPad {
                             if (shortXmlWriter != null) ((XElement)xdoc.FirstNode).WriteTo(shortXmlWriter);
                         }
 
-                        if (completedPath != null) completedPath();
+                        completedPath?.Invoke();
                     }
 
                     // Closes the Instancia element opened for every writer at the start of this
@@ -366,7 +367,7 @@ namespace BatchDesvPad {
                         xmlWriter.WriteEndElement();
                     }
 
-                    if (completedInstance != null) completedInstance();
+                    completedInstance?.Invoke();
                 }
             } catch (ThreadAbortException) {
                 return;
@@ -379,7 +380,7 @@ namespace BatchDesvPad {
                 }
 
                 // Always raised, whether the routine ended normally, by abort or by error.
-                if (completedRoutine != null) completedRoutine();
+                completedRoutine?.Invoke();
             }
         }
 
