@@ -89,7 +89,7 @@ namespace TelneRio.DataAccessLayer
         {
             get
             {
-                return Values.ElementAt(Keys.ToList().IndexOf(key));
+                return Keys.Contains(key) ? Values.ElementAt(Keys.ToList().IndexOf(key)) : throw new KeyNotFoundException(key.ToString());
             }
             set
             {
