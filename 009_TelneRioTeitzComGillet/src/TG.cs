@@ -37,10 +37,10 @@ namespace TelneRio.TeitzComGillet
                         // A positive reduction means the swapped set has a smaller transmission
                         // number than the current one.
                         return new { reducao = medianas.numeroDeTransmissao(destinos) - medNM.numeroDeTransmissao(destinos), pontoMediana = m, pontoAnalisado = nA };
-                    }).OrderBy(o => o.reducao).Last()).OrderBy(o => o.reducao).Last();
+                    }).OrderBy(o => o.reducao).Last()).OrderBy(o => o.reducao).LastOrDefault();
                 // The loop stops once no single swap improves the total, which is a local optimum
-                // and not necessarily the best overall.
-                if (funcaoReducao.reducao <= 0)
+                // and not necessarily the best overall, or when every customer is a median.
+                if (funcaoReducao == null || funcaoReducao.reducao <= 0)
                     break;
                 // The swap is applied to both lists so every customer stays in exactly one of
                 // them.

@@ -34,11 +34,12 @@ namespace TelneRio.TeitzEBart
                                  return new { reducao, pontoMediana = m, pontoAnalisado = nA };
                              }).OrderBy(o => o.reducao).Last())
                              .OrderBy(o => o.reducao);
-                // The order is ascending, so Last is the best swap over all pairs.
-                var maisSignificativa = ultima.Last();
+                // The order is ascending, so Last is the best swap over all pairs; there is none
+                // when every customer is a median.
+                var maisSignificativa = ultima.LastOrDefault();
 
                 // The loop ends because it continues only while the total strictly drops.
-                if (maisSignificativa.reducao <= 0)
+                if (maisSignificativa == null || maisSignificativa.reducao <= 0)
                     break;
 
                 // Trades the pair between the two lists, keeping them disjoint.
