@@ -47,9 +47,9 @@ namespace TelneRio.TeitzComGillet
                         clientesAfetar.Remove(designando.cliente);
                     }
                 }
-                catch (InvalidOperationException)
+                catch (InvalidOperationException e)
                 {
-                    throw new ArgumentOutOfRangeException("Um cliente não pode ser alocado, pois não há uma mediana mais próxima com capacidade disponível.");
+                    throw new ArgumentOutOfRangeException("Um cliente não pode ser alocado, pois não há uma mediana mais próxima com capacidade disponível.", e);
                 }
             }
 
