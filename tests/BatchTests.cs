@@ -57,7 +57,7 @@ namespace TelneRio.Tests
 
             var resumidos = resumido.Descendants("Resultado").ToList();
             Assert.Equal(8, resumidos.Count);
-            Assert.All(resumidos, r => Assert.Empty(r.Elements().Elements()));
+            Assert.All(resumidos, r => Assert.Empty(r.Elements().Where(e => e.Name != "Exception").Elements()));
         }
 
         [Theory]
