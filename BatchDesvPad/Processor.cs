@@ -47,126 +47,15 @@ namespace BatchDesvPad {
 
         public delegate void Completed();
 
-        private static Completed completedInstance;
+        public static event Completed CompletedInstance;
 
-        /// <summary>
-        /// The accessor swaps the delegate in with a compare-exchange loop, retrying whenever
-        /// another thread changed it in between, so concurrent subscribe calls are never lost.
-        /// </summary>
-        public static event Completed CompletedInstance {
-            add
-            { 
-                Completed completed;
-                var current_ = completedInstance;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Combine(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedInstance, combinedDelegate_, completed);
-                } while (current_ != completed);
-            }
-            remove
-            {
-                Completed completed;
-                var current_ = completedInstance;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Remove(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedInstance, combinedDelegate_, completed);
-                } while (current_ != completed);
-            } }
+        public static event Completed CompletedPath;
 
-        private static Completed completedPath;
+        public static event Completed CompletedIteraction;
 
-        public static event Completed CompletedPath {
-            add
-            { 
-                Completed completed;
-                var current_ = completedPath;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Combine(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedPath, combinedDelegate_, completed);
-                } while (current_ != completed);
-            }
-            remove
-            {
-                Completed completed;
-                var current_ = completedPath;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Remove(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedPath, combinedDelegate_, completed);
-                } while (current_ != completed);
-            } }
+        public static event Completed CompletedRoutine;
 
-        private static Completed completedIteraction;
-        public static event Completed CompletedIteraction {
-            add
-            { 
-                Completed completed;
-                var current_ = completedIteraction;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Combine(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedIteraction, combinedDelegate_, completed);
-                } while (current_ != completed);
-            }
-            remove
-            {
-                Completed completed;
-                var current_ = completedIteraction;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Remove(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedIteraction, combinedDelegate_, completed);
-                } while (current_ != completed);
-            } }
-
-        private static Completed completedRoutine;
-        public static event Completed CompletedRoutine {
-            add
-            { 
-                Completed completed;
-                var current_ = completedRoutine;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Combine(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedRoutine, combinedDelegate_, completed);
-                } while (current_ != completed);
-            }
-            remove
-            {
-                Completed completed;
-                var current_ = completedRoutine;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Remove(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref completedRoutine, combinedDelegate_, completed);
-                } while (current_ != completed);
-            } }
-
-        private static Completed foundNewBks;
-        public static event Completed FoundNewBks {
-            add
-            { 
-                Completed completed;
-                var current_ = foundNewBks;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Combine(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref foundNewBks, combinedDelegate_, completed);
-                } while (current_ != completed);
-            }
-            remove
-            {
-                Completed completed;
-                var current_ = foundNewBks;
-                do {
-                    completed = current_;
-                    var combinedDelegate_ = (Completed)Delegate.Remove(completed, value);
-                    current_ = System.Threading.Interlocked.CompareExchange(ref foundNewBks, combinedDelegate_, completed);
-                } while (current_ != completed);
-            } }
+        public static event Completed FoundNewBks;
 
         /// <summary>
         /// Thread entry point. The input must be a boxed ThreadInput. Each instance is run through
@@ -326,10 +215,10 @@ namespace BatchDesvPad {
                                     // Each handler is read once from its field, so one removed in
                                     // between is not invoked as null; the events fire on the
                                     // worker thread.
-                                    foundNewBks?.Invoke();
+                                    FoundNewBks?.Invoke();
                                 }
 
-                                completedIteraction?.Invoke();
+                                CompletedIteraction?.Invoke();
 
                                 i++;
                             }
@@ -358,7 +247,7 @@ namespace BatchDesvPad {
                             if (shortXmlWriter != null) ((XElement)xdoc.FirstNode).WriteTo(shortXmlWriter);
                         }
 
-                        completedPath?.Invoke();
+                        CompletedPath?.Invoke();
                     }
 
                     // Closes the Instancia element opened for every writer at the start of this
@@ -367,7 +256,7 @@ namespace BatchDesvPad {
                         xmlWriter.WriteEndElement();
                     }
 
-                    completedInstance?.Invoke();
+                    CompletedInstance?.Invoke();
                 }
             } catch (ThreadAbortException) {
                 return;
@@ -380,7 +269,7 @@ namespace BatchDesvPad {
                 }
 
                 // Always raised, whether the routine ended normally, by abort or by error.
-                completedRoutine?.Invoke();
+                CompletedRoutine?.Invoke();
             }
         }
 
