@@ -70,13 +70,13 @@ namespace BatchDesvPad {
             var roteirizacao = RoteirizacaoProcessor();
             var otimizacao = OtimizacaoProcessor();
 
-            var trout = new Stopwatch();
-            var ts1 = new Stopwatch();
-            var ts2 = new Stopwatch();
-            var ts3 = new Stopwatch();
-            var ts4 = new Stopwatch();
-            var ts5 = new Stopwatch();
-            var ts6 = new Stopwatch();
+            var tempoPath = new Stopwatch();
+            var tempoMediana = new Stopwatch();
+            var tempoIteracao = new Stopwatch();
+            var tempoRoteirizacao = new Stopwatch();
+            var tempoClusterizacao = new Stopwatch();
+            var tempoOtimizacao = new Stopwatch();
+            var tempoXml = new Stopwatch();
             var xmlFormatter = new XmlSerializer(typeof(Resultado));
 
             XmlWriter fullXmlWriter = null;
@@ -119,8 +119,8 @@ namespace BatchDesvPad {
                         var xdoc = new XDocument();
                         xdoc.Add(new XElement("Path"));
                         ((XElement)xdoc.FirstNode).Add(new XAttribute("Algoritmos", path.ToString()));
-                        trout.Reset();
-                        trout.Start();
+                        tempoPath.Reset();
+                        tempoPath.Start();
 
                         try {
                             var i = 0;
@@ -131,16 +131,16 @@ namespace BatchDesvPad {
                             while (threadInput.IteracaoStop > i || threadInput.BksStop > i - melhorIteracao) {
                                 Exception exception = null;
                                 var resultado = new Resultado();
-                                ts4.Reset();
-                                ts1.Reset();
-                                ts5.Reset();
-                                ts2.Reset();
-                                ts3.Reset();
-                                ts6.Reset();
-                                ts2.Start();
+                                tempoClusterizacao.Reset();
+                                tempoMediana.Reset();
+                                tempoOtimizacao.Reset();
+                                tempoIteracao.Reset();
+                                tempoRoteirizacao.Reset();
+                                tempoXml.Reset();
+                                tempoIteracao.Start();
 
                                 try {
-                                    ts1.Start();
+                                    tempoMediana.Start();
                                     // The byte cast must match a key in the dictionary, otherwise
                                     // a KeyNotFoundException ends up recorded as this iteration's
                                     // error.
@@ -149,9 +149,9 @@ namespace BatchDesvPad {
                                                        instancia.Value.Destinos,
                                                        instancia.Value.QuantidadeVeiculos,
                                                        instancia.Value.CapacidadeVeiculo).ToList();
-                                    ts1.Stop();
+                                    tempoMediana.Stop();
 
-                                    ts4.Start();
+                                    tempoClusterizacao.Start();
                                     resultado.Clusterizacao = clusterizacao[(byte)path.Clusterizacao].Processar(
                                                                                                                 resultado.Mediana,
                                                                                                                 instancia.Value
@@ -160,9 +160,9 @@ namespace BatchDesvPad {
                                                                                                                     .Value.Deposito,
                                                                                                                 instancia
                                                                                                                     .Value.CapacidadeVeiculo);
-                                    ts4.Stop();
+                                    tempoClusterizacao.Stop();
 
-                                    ts3.Start();
+                                    tempoRoteirizacao.Start();
                                     resultado.Roteirizacao = roteirizacao[(byte)path.Roteirizacao].Processar(
                                                                                                               resultado
                                                                                                                   .Clusterizacao,
@@ -172,9 +172,9 @@ namespace BatchDesvPad {
                                                                                                                        .QuantidadeVeiculos,
                                                                                                               instancia.Value
                                                                                                                        .CapacidadeVeiculo).ToList();
-                                    ts3.Stop();
+                                    tempoRoteirizacao.Stop();
 
-                                    ts5.Start();
+                                    tempoOtimizacao.Start();
                                     resultado.Otimizacao = otimizacao[(byte)path.Otimizacao].Processar(
                                                                                                        resultado
                                                                                                            .Roteirizacao,
@@ -184,7 +184,7 @@ namespace BatchDesvPad {
                                                                                                                 .QuantidadeVeiculos,
                                                                                                        instancia.Value
                                                                                                                 .CapacidadeVeiculo).ToList();
-                                    ts5.Stop();
+                                    tempoOtimizacao.Stop();
                                 } catch (Exception exc) {
                                     // Thread aborts are rethrown so the outer handler can end the
                                     // run. Any other failure is kept and written into this
@@ -194,14 +194,14 @@ namespace BatchDesvPad {
                                     // guarda o erro para registrar no xml
                                     exception = exc;
                                 } finally {
-                                    ts2.Stop();
-                                    ts6.Start();
+                                    tempoIteracao.Stop();
+                                    tempoXml.Start();
 
                                     // Runs in the finally block, so a failed iteration still
                                     // writes a Resultado element with its timings and the
-                                    // exception. ts6 is started just before and is passed still
-                                    // running.
-                                    XElement xresult = Extensions.ResultadoToXml(xmlFormatter, resultado, ts2, ts1, ts4, ts3, ts5, ts6, exception);
+                                    // exception. tempoXml is started just before and is passed
+                                    // still running.
+                                    XElement xresult = Extensions.ResultadoToXml(xmlFormatter, resultado, tempoIteracao, tempoMediana, tempoClusterizacao, tempoRoteirizacao, tempoOtimizacao, tempoXml, exception);
                                     ((XElement)xdoc.FirstNode).Add(xresult);
                                 }
 
@@ -223,9 +223,9 @@ namespace BatchDesvPad {
                                 i++;
                             }
                         } finally {
-                            trout.Stop();
-                            ((XElement)xdoc.FirstNode).Add(new XAttribute("Tempo", trout.ElapsedMilliseconds),
-                                                           new XAttribute("Ticks", trout.ElapsedTicks));
+                            tempoPath.Stop();
+                            ((XElement)xdoc.FirstNode).Add(new XAttribute("Tempo", tempoPath.ElapsedMilliseconds),
+                                                           new XAttribute("Ticks", tempoPath.ElapsedTicks));
 
                             // The full file gets the path before the stage contents are stripped
                             // below, so the order of these steps matters.
