@@ -281,11 +281,11 @@ namespace BatchDesvPad {
             return new Dictionary<byte, IRoteirizacao> {
                                                            {
                                                                (byte)Flow.Otimizacao._2Opt,
-                                                               (IRoteirizacao)new TelneRio._2Opt._2Opt()
+                                                               new TelneRio._2Opt._2Opt()
                                                                },
                                                            {
                                                                (byte)Flow.Otimizacao.NenhumaOtimizacao,
-                                                               (IRoteirizacao)new dummyProcessor()
+                                                               new dummyProcessor()
                                                                }
                                                        };
         }
@@ -298,15 +298,15 @@ namespace BatchDesvPad {
             return new Dictionary<byte, IRoteirizacao> {
                                                            {
                                                                (byte)Flow.Roteirizacao.Vmp,
-                                                               (IRoteirizacao)new TelneRio.Vmp.Vmp()
+                                                               new TelneRio.Vmp.Vmp()
                                                                },
                                                            {
                                                                (byte)Flow.Roteirizacao.Ime,
-                                                               (IRoteirizacao)new TelneRio.Ime.Ime()
+                                                               new TelneRio.Ime.Ime()
                                                                },
                                                            {
                                                                (byte)Flow.Roteirizacao.NenhumaRoteirizacao,
-                                                               (IRoteirizacao)new dummyProcessor()
+                                                               new dummyProcessor()
                                                                }
                                                        };
         }
@@ -318,7 +318,7 @@ namespace BatchDesvPad {
             return new Dictionary<byte, IClusterizacao> {
                                                             {
                                                                 (byte)Flow.Clusterizacao.GilletJohnson,
-                                                                (IClusterizacao)new TelneRio.TeitzComGillet.GilletJohnson()
+                                                                new TelneRio.TeitzComGillet.GilletJohnson()
                                                                 }
                                                         };
         }
@@ -327,11 +327,11 @@ namespace BatchDesvPad {
             return new Dictionary<byte, IPMediana> {
                                                        {
                                                            (byte)Flow.Mediana.TeitzEBart,
-                                                           (IPMediana)new TelneRio.TeitzEBart.TeitzEBart()
+                                                           new TelneRio.TeitzEBart.TeitzEBart()
                                                            },
                                                        {
                                                            (byte)Flow.Mediana.MonteCarlo,
-                                                           (IPMediana)new TelneRio.MonteCarlo.MonteCarlo()
+                                                           new TelneRio.MonteCarlo.MonteCarlo()
                                                            }
                                                    };
         }
