@@ -46,8 +46,6 @@ namespace TelneRio._2Opt
                     foreach (var tekrarEkle in _tmpCluster)
                         tmpLinkedList.AddAfter(tmpLinkedList.Find(tmpLinkedList.ElementAt(k - 1)), tekrarEkle);
 
-                    tmpLinkedList.CustoTotal();
-
                     if (tmpLinkedList.CustoTotal() < ekleme.CustoTotal())
                     {
                         ekleme = new LinkedList<ICliente>(tmpLinkedList);

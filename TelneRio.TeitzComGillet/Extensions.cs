@@ -11,8 +11,7 @@ namespace TelneRio.TeitzComGillet
         {
             // Each destination's demand is multiplied by its distance to the nearest median and
             // summed, so a lower total means better-placed medians.
-            double transmissao = destinos.AsParallel().Select(d => iMediana.Select(m => d.Coordenada % m.Coordenada).Min() * d.Demanda).Sum();
-            return transmissao;
+            return destinos.AsParallel().Select(d => iMediana.Select(m => d.Coordenada % m.Coordenada).Min() * d.Demanda).Sum();
         }
     }
 }

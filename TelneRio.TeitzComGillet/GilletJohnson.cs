@@ -40,7 +40,7 @@ namespace TelneRio.TeitzComGillet
                     // Medians are tried nearest first, skipping any whose remaining capacity is
                     // below this customer's demand. First throws when none fits, which becomes the
                     // error below.
-                    var mMediana = mMedianas.AsParallel().OrderBy(m => (Point)m % designando.cliente.Coordenada).Where(m => m.CapacidadeDisponivel >= designando.cliente.Demanda).First();
+                    var mMediana = mMedianas.AsParallel().OrderBy(m => m % designando.cliente.Coordenada).Where(m => m.CapacidadeDisponivel >= designando.cliente.Demanda).First();
                     if (mMediana.CapacidadeDisponivel >= designando.cliente.Demanda)
                     {
                         mMediana.Clientes.Add(designando.cliente);

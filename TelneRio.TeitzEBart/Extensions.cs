@@ -9,9 +9,7 @@ namespace TelneRio.TeitzEBart
         internal static double numeroDeTransmissao(this IEnumerable<ICliente> iMediana, IEnumerable<ICliente> destinos)
         {
             // Sums demand times the smallest % to any median; with no medians, Min throws.
-            double o = destinos.Select(d => iMediana.Select(m => d.Coordenada % m.Coordenada).Min() * d.Demanda).Sum();
-
-            return o;
+            return destinos.Select(d => iMediana.Select(m => d.Coordenada % m.Coordenada).Min() * d.Demanda).Sum();
         }
     }
 }

@@ -49,12 +49,10 @@ namespace TelneRio.Vmp
 
             while (clientesMacro.Count > 0)
             {
-                List<ICliente> clientesFiltrados = clientesMacro;
-
                 // Takes the smallest % against the route's last point; stable ordering sends ties
                 // to the earliest remaining customer.
                 ICliente ponto_a_inserir =
-                    clientesFiltrados.OrderBy(c1 =>
+                    clientesMacro.OrderBy(c1 =>
                         {
                             return c1.Coordenada % trechos.Last.Value.Coordenada;
                         }
