@@ -131,7 +131,7 @@ namespace TelneRio.BatchProcessBranchAndCut
             _2Opt._2Opt __2opt = new _2Opt._2Opt();
 
             var iteracao = 0;
-            var numeroDeMedidasCalculadas = 0;
+            var falhasSeguidas = 0;
 
             while (!PararExecucao) {
                 try
@@ -177,7 +177,7 @@ namespace TelneRio.BatchProcessBranchAndCut
 
                     iteracao++;
                     // A success resets the count of failed attempts.
-                    numeroDeMedidasCalculadas = 0;
+                    falhasSeguidas = 0;
 
                     Resultados resultado = new Resultados
                         {
@@ -195,20 +195,20 @@ namespace TelneRio.BatchProcessBranchAndCut
                     ArmazenaResultado(id, resultado, iteracao);
                 }
                 catch (ArgumentOutOfRangeException) {
-                    // numeroDeMedidasCalculadas counts failed attempts since the last success.
+                    // falhasSeguidas counts failed attempts since the last success.
                     // From the second one on, each failure also advances iteracao, so an instance
                     // that keeps failing still reaches the limit in finally. Example: success,
                     // fail (no advance), fail (+1), fail (+1).
-                    numeroDeMedidasCalculadas++;
-                    if (numeroDeMedidasCalculadas >= 2)
+                    falhasSeguidas++;
+                    if (falhasSeguidas >= 2)
                         iteracao++;
                 } catch(MissingMemberException) {
-                    numeroDeMedidasCalculadas++;
-                    if (numeroDeMedidasCalculadas >= 2)
+                    falhasSeguidas++;
+                    if (falhasSeguidas >= 2)
                         iteracao++;
                 } catch(AggregateException) {
-                    numeroDeMedidasCalculadas++;
-                    if (numeroDeMedidasCalculadas >= 2)
+                    falhasSeguidas++;
+                    if (falhasSeguidas >= 2)
                         iteracao++;
                 } catch(ThreadAbortException) {
                     break;
