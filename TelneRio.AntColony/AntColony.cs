@@ -61,12 +61,12 @@ namespace TelneRio.AntColony
 
                     foreach (var formiga in listaDeAtratividades)
                     {
-                        var clustet_n_visitado = _cluster.Where(n => !formiga.Contains(n)).ToList();
-                        while (clustet_n_visitado.Count() > 0)
+                        var naoVisitados = _cluster.Where(n => !formiga.Contains(n)).ToList();
+                        while (naoVisitados.Count() > 0)
                         {
                             var i = formiga.Last.Value as Cliente;
 
-                            var numeradorP = from j in clustet_n_visitado
+                            var numeradorP = from j in naoVisitados
                                              select new { j, nP = Math.Pow(feromonio[i.Id, j.Id], alfa) * Math.Pow(1 / (i.Coordenada % j.Coordenada), beta) };
                             var P = from n in numeradorP
                                     select new { n.j, P = n.nP / numeradorP.Sum(s => s.nP) };
@@ -85,7 +85,7 @@ namespace TelneRio.AntColony
                             var first = v.First();
 
                             formiga.AddLast(first);
-                            clustet_n_visitado.Remove(first);
+                            naoVisitados.Remove(first);
                         }
                         // Fechando a rota
                         formiga.AddLast(formiga.First.Value);
